@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Fade : StateMachineBehaviour
+{
+    // OnStateExit is called when a transition ends and the state machine finishes evaluating this state
+    override public void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+    {
+        animator.SetBool("isFadeOut", false);
+        animator.SetBool("isFadeIn", false);
+    }
+}
