@@ -1,0 +1,111 @@
+// The scenes of the game, built in code the way their scene files would hold them: object names,
+// tags, inspector values and each button's OnClick.
+using System;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public static partial class Host
+{
+    static void Register()
+    {
+        Engine.scenes["Menu"] = Menu;
+        Engine.scenes["PilihanGame"] = PilihanGame;
+    }
+
+    static GameObject Go(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
+    {
+        GameObject g = new GameObject(name) { tag = tag };
+        if (parent != null) g.transform.SetParent(parent.transform);
+        g.SetActive(active);
+        return g;
+    }
+
+    static T Add<T>(GameObject g, Action<T> set = null) where T : Component, new()
+    {
+        T c = g.AddComponent<T>();
+        set?.Invoke(c);
+        return c;
+    }
+
+    static Text Label(string name, GameObject parent, string text) => Add<Text>(Go(name, parent), t => t.text = text);
+
+    static GameObject Btn(string name, GameObject parent, UnityAction click)
+    {
+        GameObject g = Go(name, parent);
+        Add<Image>(g);
+        Add<Button>(g).onClick.AddListener(click);
+        Label("Text", g, name);
+        return g;
+    }
+
+    // A button whose OnClick calls a script on the button itself.
+    static T Btn<T>(string name, GameObject parent, Action<T> click) where T : Component, new()
+    {
+        T c = null;
+        return c = Add<T>(Btn(name, parent, () => click(c)));
+    }
+
+    static Sprite Art(string name) => new Sprite { name = name };
+
+    static void Music(int bgm_code)
+    {
+        AudioClip menu = new AudioClip { name = "menu" }, game = new AudioClip { name = "game" };
+        GameObject bgm = Go("BGM Music");
+        Add<AudioSource>(bgm, a => a.clip = menu);
+        Add<MusicControl>(bgm, m => m.db_audio = new[] { menu, game });
+        GameObject sfx = Go("SFXManager");
+        Add<SoundEffectPlayer>(sfx, s =>
+        {
+            s.player = Add<AudioSource>(sfx, a => a.playOnAwake = false);
+            s.music = new[] { new AudioClip { name = "right" }, new AudioClip { name = "wrong" } };
+        });
+        Btn<PlayBGM>("Music", null, p => p.OnOffMusic()).bgm_code = bgm_code;
+    }
+
+    static void Menu()
+    {
+        GameObject bg = Go("Background");
+        Add<Image>(bg);
+        Add<BackroundTransition>(bg, b => b.bg = new[] { Art("bg1"), Art("bg2"), Art("bg3") });
+        Add<Image>(Go("Awan", tag: "Awan"));
+        Add<HilangkanAwan>(Go("Edge"));
+        Add<StartMenu_MNG>(Go("StartMenu_MNG"));
+        GameObject score = Go("HighScore");
+        Add<Load_ScoreatMenu>(score, l => l.score = Add<Text>(score));
+        Music(0);
+
+        Canvas help = Add<Canvas>(Go("HelpCanvas"), c => c.enabled = false);
+        Label("HelpText", help.gameObject, "Pilih permainan, lalu tebak majasnya.");
+        Btn<OptionCtrl>("Help", null, o => o.help()).helpUI = help;
+
+        GameObject sub = Go("SubMenu", active: false);
+        Add<Image>(sub);
+        Add<FadeObject>(sub, f => f.anim = Add<Animator>(sub));
+        Btn<ShowMenu>("Play", null, s => s.Menu()).show_menu = sub;
+        Btn<SceneManagers>("Games", sub, s => s.LoadTheScene()).LoadedScene = "PilihanGame";
+        Btn<UIButton>("Materi", sub, u => u.ClickAction()).next_scene = "Materi";
+        LoadingScene komik = Btn<LoadingScene>("Komik", sub, l => l.LoadSceneWithLoading());
+        komik.LoadedScene = "Komik";
+        komik.loading_slider = Add<Slider>(Go("Loading"));
+
+        GameObject dialog = Go("ExitDialog", active: false);
+        Add<Canvas>(dialog);
+        Quit quit = Add<Quit>(Go("Quit"), q => q.menu_keluar = dialog);
+        Btn("Tidak", dialog, quit.CloseMenu);
+        Btn("Ya", dialog, quit.CloseAppli);
+
+        GameObject fade = Go("Fade");
+        Add<Image>(fade);
+        Add<Animator>(fade).behaviours.Add(new Fade());
+        Add<StartFade>(fade);
+    }
+
+    static void PilihanGame()
+    {
+        Btn<SceneManagers>("JodohKata", null, s => s.LoadTheScene()).LoadedScene = "JodohKata";
+        Btn<SceneManagers>("WordScramble", null, s => s.LoadTheScene()).LoadedScene = "WordScramble";
+        Btn<SceneManagers>("TTS", null, s => s.LoadTheScene()).LoadedScene = "PilihLevel";
+        Add<Quit>(Go("Quit"), q => q.targetScene = "Menu");
+    }
+}
