@@ -11,6 +11,7 @@ public static partial class Host
     {
         Engine.scenes["Menu"] = Menu;
         Engine.scenes["PilihanGame"] = PilihanGame;
+        Engine.scenes["JodohKata"] = JodohKata;
     }
 
     static GameObject Go(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
@@ -107,5 +108,53 @@ public static partial class Host
         Btn<SceneManagers>("WordScramble", null, s => s.LoadTheScene()).LoadedScene = "WordScramble";
         Btn<SceneManagers>("TTS", null, s => s.LoadTheScene()).LoadedScene = "PilihLevel";
         Add<Quit>(Go("Quit"), q => q.targetScene = "Menu");
+    }
+
+    static void JodohKata()
+    {
+        Add<MajasDatabase>(Go("MajasDatabase"));
+        GameObject question = Go("Question");
+        Add<LoadQuestionandAnswer>(question, l => l.question = Add<Text>(question));
+        Music(1);
+        Text score = Label("Score", null, "0");
+
+        GameObject prefabs = Go("Prefabs", active: false);
+        GameObject box = Go("CharacterBox", prefabs), slot = Go("wordImage", prefabs);
+        Add<Image>(slot);
+        GameObject timer = Go("Timer");
+        Image timeBar = Add<Image>(Go("TimeBar", timer));
+        Add<Image>(Go("TimeBlocker", timer));
+        GameObject answer = Go("Answer");
+        HealthController health = Add<HealthController>(answer, h =>
+        {
+            Image[] lives = new Image[5];
+            for (int i = 0; i < 5; i++) lives[i] = Add<Image>(Go("Life" + (i + 1), answer), l => l.sprite = Art("life-active"));
+            (h.healthPict1, h.healthPict2, h.healthPict3, h.healthPict4, h.healthPict5) = (lives[0], lives[1], lives[2], lives[3], lives[4]);
+            h.timer = timer;
+        });
+        Add<GeneratorAnswer>(answer, g => (g.content, g.CharacterBox, g.wordImage) = (Go("Content", answer), box, slot));
+        Add<Timer>(timer, t => t.timeBar = timeBar);
+        Add<ThinkTime>(timer, t => t.health = health);
+
+        GameObject keys = Go("KeyBoard");
+        KeyBoard keyBoard = Add<KeyBoard>(keys);
+        for (char c = 'A'; c <= 'Z'; c++)
+        {
+            string letter = c.ToString().ToLower();
+            Btn(c.ToString(), keys, () => keyBoard.sendWord(letter)).GetComponent<Image>().sprite = Resources.Load<Sprite>("UI/JodohKata/KEYPAD/" + c);
+        }
+
+        Canvas end = Add<Canvas>(Go("UIWinLose"), c => c.enabled = false);
+        Canvas pause = Add<Canvas>(Go("UIPause"), c => c.enabled = false);
+        Canvas help = Add<Canvas>(Go("UIHelp"), c => c.enabled = false);
+        Label("HelpText", help.gameObject, "Tebak majasnya huruf demi huruf.");
+        Add<ScoreManger>(Go("ScoreManger"), m => (m.scoretext, m.overscrtext, m.hsc) = (score, Label("OverScore", end.gameObject, ""), Label("HighScore", end.gameObject, "")));
+        OptionControl option = Add<OptionControl>(Go("OptionControl"), o =>
+            (o.uiwinlose, o.uipause, o.blocker, o.helpUI) = (end.gameObject, pause.gameObject, Go("Blocker"), help));
+        Btn("Pause", null, option.pauseGame);
+        Btn("Resume", pause.gameObject, option.pauseGame);
+        Btn("Help", null, option.help);
+        Btn("Quit", null, option.Quit);
+        Btn("Restart", end.gameObject, option.RestartLevel);
     }
 }

@@ -88,4 +88,54 @@ public class Jobs
         Do("collide Awan Edge");
         Assert.Null(GameObject.Find("Awan"));
     }
+
+    static string Slots() => string.Concat(Engine.Active().Where(g => g.name.StartsWith("ans_"))
+        .Select(g => g.GetComponent<Image>()).Where(i => i.enabled).Select(i => i.sprite.name));
+
+    static string OpenJodohKata(int score)
+    {
+        Start();
+        SaveLoadManager.saveScore("tmp", score);
+        Do("click Play", "click Games", "wait 2.5", "click JodohKata");
+        Assert.Equal("JodohKata", Engine.scene);
+        return UnityEngine.Object.FindObjectOfType<LoadQuestionandAnswer>().key.ToUpper();
+    }
+
+    [Fact]
+    public void J10_WonRoundScoresAndMovesToTheNextTier()
+    {
+        string key = OpenJodohKata(96);
+        Assert.StartsWith("Jenis : ", Find<Text>("Question").text);
+        foreach (char c in key.Where(char.IsLetter).Distinct()) Do("click " + c);
+        Assert.Equal("right", Find<AudioSource>("SFXManager").clip.name);
+        Assert.Equal(key.Replace(" ", ""), Slots());
+        Do("wait 1.6");
+        int score = 96 + 5 * key.Length;
+        Assert.Equal(score.ToString(), Find<Text>("Score").text);
+        Assert.StartsWith("Contoh : ", Find<Text>("Question").text);
+    }
+
+    [Fact]
+    public void J10_LostRoundRevealsTheAnswerAndSavesTheHighScore()
+    {
+        string key = OpenJodohKata(40);
+        char[] wrong = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Where(c => !key.Contains(c)).Take(4).ToArray();
+        foreach (char c in wrong) Do("click " + c);
+        Assert.Equal("wrong", Find<AudioSource>("SFXManager").clip.name);
+        Assert.Equal("life-pasive", Find<Image>("Life4").sprite.name);
+        Do("click Pause", "wait 8");
+        Assert.NotEqual("life-pasive", Find<Image>("Life5").sprite.name);
+        Do("click Resume", "wait 5.4");
+        Assert.Equal("life-pasive", Find<Image>("Life5").sprite.name);
+        Assert.False(Find<Canvas>("UIWinLose").enabled);
+        Do("wait " + (key.Length * 0.25f + 1).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        Assert.Equal(key.Replace(" ", ""), Slots());
+        Assert.True(Find<Canvas>("UIWinLose").enabled);
+        Assert.Equal("High Score : 40", Find<Text>("HighScore").text);
+        Do("click Quit");
+        Assert.Equal("PilihanGame", Engine.scene);
+        Assert.Equal(0, SaveLoadManager.loadScore("tmp"));
+        Do("key Escape");
+        Assert.Equal("40", Find<Text>("HighScore").text);
+    }
 }

@@ -46,7 +46,8 @@ namespace UnityEngine
         public GameObject(string name = "GameObject")
         {
             this.name = name;
-            transform = AddComponent<RectTransform>();
+            transform = new RectTransform { gameObject = this };
+            comps.Add(transform);
             Engine.roots.Add(this);
         }
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
