@@ -12,6 +12,8 @@ public static partial class Host
         Engine.scenes["Menu"] = Menu;
         Engine.scenes["PilihanGame"] = PilihanGame;
         Engine.scenes["JodohKata"] = JodohKata;
+        Engine.scenes["Materi"] = Materi;
+        Engine.scenes["Komik"] = Komik;
     }
 
     static GameObject Go(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
@@ -45,6 +47,15 @@ public static partial class Host
     {
         T c = null;
         return c = Add<T>(Btn(name, parent, () => click(c)));
+    }
+
+    // Unity's ScrollRect with auto-hide: its scrollbar shows only while the text is longer than the view.
+    class AutoHideScrollbar : MonoBehaviour
+    {
+        public Text content;
+        public Scrollbar bar;
+        public int lines;
+        void Update() => bar.gameObject.SetActive(content.text.Split('\n').Length > lines);
     }
 
     static Sprite Art(string name) => new Sprite { name = name };
@@ -156,5 +167,45 @@ public static partial class Host
         Btn("Help", null, option.help);
         Btn("Quit", null, option.Quit);
         Btn("Restart", end.gameObject, option.RestartLevel);
+    }
+
+    static void Materi()
+    {
+        GameObject tempat = Go("TempatMateri", tag: "TempatMateri");
+        Materi materi = Add<Materi>(tempat, m => (m.judul, m.isi) = (Label("Judul", tempat, "Majas"), Label("Isi", tempat,
+            "Majas adalah gaya bahasa.\nIa membuat tulisan lebih hidup.\nAda majas perbandingan,\npertentangan,\nsindiran,\ndan penegasan.\nPilih salah satu di bawah.")));
+        Scrollbar bar = Add<Scrollbar>(Go("Scrollbar", tempat), b => b.value = 1);
+        Add<AutoHideScrollbar>(tempat, a => (a.content, a.bar, a.lines) = (materi.isi, bar, 6));
+        ChangeValueScroll up = Btn<ChangeValueScroll>("Up", null, c => c.ChangeValue()), down = Btn<ChangeValueScroll>("Down", null, c => c.ChangeValue());
+        (up.item_value, up.tambah_kurang, down.item_value) = (bar, true, bar);
+        GameObject arrows = Go("Arrows");
+        Add<ScrollMateri>(arrows, m => (m.arrow_up, m.arrow_down, m.scroll) = (up.gameObject, down.gameObject, bar));
+        Add<ArrowControl>(arrows, a => (a.up_arrow, a.down_arrow, a.item) = (up.GetComponent<Image>(), down.GetComponent<Image>(), bar));
+
+        string[] kelompok = { "Awal", "Perbandingan", "Pertentangan", "Sindiran", "Penegasan" };
+        for (int i = 0; i < kelompok.Length; i++)
+            Btn<AksiTombol>(kelompok[i], null, a => a.doSomething()).code = i == 0 ? 0 : 100 + i;
+        Btn<UIButton>("Back", null, u => u.ClickAction()).next_scene = "Menu";
+        GameObject back = GameObject.Find("Back");
+        back.SetActive(false);
+        Add<ControlBackButton>(GameObject.Find("Awal"), c => c.backButton = back);
+    }
+
+    static void Komik()
+    {
+        GameObject window = Go("Komik", active: false);
+        Image image = Add<Image>(Go("KomikImage", window));
+        Add<Scrollbar>(Go("Scrollbar", window));
+        GameObject quit = Go("QuitKomik");
+        Add<QuitKomik>(quit);
+        GameObject toMenu = Btn("BackToMenu", null, Add<SceneManagers>(quit, s => s.LoadedScene = "Menu").LoadTheScene);
+        KomikScript[] komik = new KomikScript[2];
+        GameObject back = Btn("BackButton", window, () => komik[0].CloseKomik());
+        for (int n = 1; n <= 2; n++)
+        {
+            komik[n - 1] = Btn<KomikScript>("Komik" + n, null, k => k.AksiTombol());
+            (komik[n - 1].nomor_komik, komik[n - 1].Komik, komik[n - 1].KomikImage) = (n, window, image.gameObject);
+            (komik[n - 1].BackButton, komik[n - 1].BackToMenu) = (back, toMenu);
+        }
     }
 }

@@ -138,4 +138,60 @@ public class Jobs
         Do("key Escape");
         Assert.Equal("40", Find<Text>("HighScore").text);
     }
+
+    [Fact]
+    public void J4_MateriShowsAGroupFromTheDatabase()
+    {
+        Start();
+        Do("click Play", "click Materi");
+        Assert.Equal("Materi", Engine.scene);
+        Assert.NotNull(GameObject.Find("Back"));
+        Do("click Awal");
+        Assert.Equal("\n- Majas Perbandingan\n- Majas Pertentangan\n- Majas Sindiran\n- Majas Penegasan", Find<Text>("Isi").text);
+        Do("click Sindiran");
+        Assert.Equal("Majas Sindiran", Find<Text>("Judul").text);
+        Assert.EndsWith("\n\n- Ironi\n- Sinisme\n- Sarkasme", Find<Text>("Isi").text);
+        Do("click Back");
+        Assert.Equal("Menu", Engine.scene);
+    }
+
+    [Fact]
+    public void J5_ArrowsStepTheScrollbarAndHideAtTheEnds()
+    {
+        Start();
+        Do("click Play", "click Materi");
+        Assert.Null(GameObject.Find("Up"));
+        Do("click Down");
+        Assert.Equal(0.8f, Find<Scrollbar>("Scrollbar").value, 3);
+        Assert.NotNull(GameObject.Find("Up"));
+        Do("click Down", "click Down", "click Down", "click Down");
+        Assert.Null(GameObject.Find("Down"));
+        Do("click Up");
+        Assert.Equal(0.2f, Find<Scrollbar>("Scrollbar").value, 3);
+        Assert.NotNull(GameObject.Find("Down"));
+        Do("click Awal");
+        Assert.Null(GameObject.Find("Up"));
+        Assert.Null(GameObject.Find("Down"));
+    }
+
+    [Fact]
+    public void J6_ComicIsRememberedAsReadAndEscapeClosesThenLeaves()
+    {
+        string dir = Start();
+        Do("click Play", "click Komik", "wait 0.1");
+        Assert.Equal("Komik", Engine.scene);
+        Do("click Komik1");
+        Assert.Equal("1", Find<Image>("KomikImage").sprite.name);
+        Assert.Null(GameObject.Find("BackToMenu"));
+        Do("click BackButton");
+        Assert.Null(GameObject.Find("Komik"));
+        Start(dir);
+        Do("click Play", "click Komik", "wait 0.1");
+        Assert.Equal((Color)new Color32(200, 200, 200, 255), Find<Image>("Komik1").color);
+        Assert.Equal(Color.white, Find<Image>("Komik2").color);
+        Do("click Komik2", "key Escape");
+        Assert.Null(GameObject.Find("Komik"));
+        Do("key Escape");
+        Assert.Equal("Menu", Engine.scene);
+    }
 }
