@@ -12,7 +12,7 @@ public static partial class Host
 {
     public const float FrameTime = 0.05f;
     static Dictionary<string, string> shown = new Dictionary<string, string>();
-    static string shownScene;
+    static int shownLoad;
 
     // Starts the game as the player would: saved data in dataDir, Assets/ of this checkout, Menu first.
     public static void Start(string dataDir)
@@ -26,7 +26,7 @@ public static partial class Host
         Engine.Reset();
         Register();
         shown.Clear();
-        shownScene = null;
+        shownLoad = 0;
         Engine.Load("Menu");
         Engine.Frame(FrameTime);
     }
@@ -35,7 +35,7 @@ public static partial class Host
     {
         string[] words = line.Trim().Split(' ', 2);
         string arg = words.Length > 1 ? words[1].Trim() : "";
-        string scene = Engine.scene;
+        int loads = Engine.loads;
         switch (words[0])
         {
             case "click":
@@ -69,15 +69,16 @@ public static partial class Host
                 break;
         }
         // A scene loaded at the end of the last frame is shown after its first frame, once Start has run.
-        if (Engine.scene != scene) Engine.Frame(FrameTime);
+        if (Engine.loads != loads) Engine.Frame(FrameTime);
     }
 
     // Prints the scene when it changes, then each active object that appeared or changed, and each that went.
     public static void Print()
     {
-        if (Engine.scene != shownScene)
+        if (Engine.loads != shownLoad)
         {
-            Console.WriteLine("scene " + (shownScene = Engine.scene));
+            shownLoad = Engine.loads;
+            Console.WriteLine("scene " + Engine.scene);
             shown.Clear();
         }
         var now = new Dictionary<string, string>();

@@ -14,6 +14,8 @@ public static partial class Host
         Engine.scenes["JodohKata"] = JodohKata;
         Engine.scenes["Materi"] = Materi;
         Engine.scenes["Komik"] = Komik;
+        Engine.scenes["PilihLevel"] = PilihLevel;
+        Engine.scenes["LevelTemplate"] = LevelTemplate;
     }
 
     static GameObject Go(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
@@ -207,5 +209,57 @@ public static partial class Host
             (komik[n - 1].nomor_komik, komik[n - 1].Komik, komik[n - 1].KomikImage) = (n, window, image.gameObject);
             (komik[n - 1].BackButton, komik[n - 1].BackToMenu) = (back, toMenu);
         }
+    }
+
+    static void PilihLevel()
+    {
+        Add<Level>(Go("Level"));
+        for (int n = 1; n <= 2; n++)
+        {
+            ButtonLevel level = Btn<ButtonLevel>("Level" + n, null, l => l.LevelSelect());
+            level.this_level = n;
+            level.GetComponentInChildren<Text>().text = n.ToString();
+            level.Image = Add<Image>(Go("Lock", level.gameObject), i => i.sprite = Art("lock"));
+        }
+        Add<Quit>(Go("Quit"), q => q.targetScene = "PilihanGame");
+    }
+
+    static TTS Kata(string jawaban, int x, int y, bool mendatar, string klue) => new TTS
+    {
+        jawaban = jawaban, klue = klue, x_awal = x, y_awal = y, mendatar = mendatar,
+        x_akhir = mendatar ? x : x + jawaban.Length - 1, y_akhir = mendatar ? y + jawaban.Length - 1 : y,
+    };
+
+    static void LevelTemplate()
+    {
+        string ironi = "Sindiran halus yang mengatakan kebalikan dari kenyataan.";
+        DatabaseLevel db = Add<DatabaseLevel>(Go("DatabaseLevel"), d => d.data_level = new[]
+        {
+            new TTSLevel { level = 1, unlocked_level = 2, data = new[] { Kata("IRONI", 0, 0, true, ironi),
+                Kata("RETORIS", 0, 1, false, "Pertanyaan yang jawabannya sudah diketahui."),
+                Kata("SIMILE", 6, 1, true, "Perbandingan dengan kata seperti atau bagai.") } },
+            new TTSLevel { level = 2, unlocked_level = 3, data = new[] { Kata("LITOTES", 0, 0, true, "Merendahkan diri untuk menyatakan sesuatu."),
+                Kata("IRONI", 0, 1, false, ironi), Kata("SINISME", 0, 6, false, "Sindiran tajam yang terang-terangan.") } },
+        });
+        DataTTS data = Add<DataTTS>(Go("DataTTS"), d => d.my_db = db);
+        GameObject board = Go("Board");
+        for (int x = 0; x < 7; x++)
+            for (int y = 0; y < 7; y++)
+            {
+                GameObject cell = Go(x + "." + y, board);
+                Add<Image>(cell);
+                Add<Button>(cell, b => b.interactable = false);
+                Add<TTSButton>(cell);
+                Label("Text", cell, "");
+            }
+        PrepareBoard prepare = Add<PrepareBoard>(board, p => p.data_to = data);
+        Label("Keterangan", null, "");
+        Add<TextLevel>(Label("LevelText", null, "Level (level)").gameObject);
+        Btn("Next", Go("UIEnd"), data.NextLevel);
+        GameObject papan = Go("PapanTombol");
+        Add<GeneratePapanTombol>(papan);
+        for (int i = 1; i <= 12; i++) Btn<TextToAdd>("Huruf" + i, papan, t => t.TambahkanTextKePapan());
+        Btn("Cek", null, prepare.CekJawaban);
+        Add<Quit>(Go("Quit"), q => q.targetScene = "PilihLevel");
     }
 }

@@ -194,4 +194,63 @@ public class Jobs
         Do("key Escape");
         Assert.Equal("Menu", Engine.scene);
     }
+
+    static void OpenLevels(string dir = null)
+    {
+        Start(dir);
+        Level.releasedLevelStatic = 1; // as a new process starts
+        Do("click Play", "click Games", "wait 2.5", "click TTS");
+        Assert.Equal("PilihLevel", Engine.scene);
+    }
+
+    [Fact]
+    public void J7_OnlyUnlockedLevelsOpen()
+    {
+        OpenLevels();
+        Assert.False(Find<Button>("Level2").interactable);
+        Assert.True(GameObject.Find("Level2").GetComponentsInChildren<Image>()[1].enabled);
+        Assert.False(GameObject.Find("Level1").GetComponentsInChildren<Image>()[1].enabled);
+        Do("click Level2");
+        Assert.Equal("PilihLevel", Engine.scene);
+        Do("click Level1");
+        Assert.Equal("LevelTemplate", Engine.scene);
+        Assert.Equal(1, Level.ChoosenLevel);
+    }
+
+    static void Type(string word)
+    {
+        foreach (char c in word)
+            Do("click " + Engine.Active().First(g => g.GetComponent<TextToAdd>()?.huruf == c.ToString()).name);
+    }
+
+    [Fact]
+    public void J8_CrosswordFillsChecksAndUnlocksTheNextLevel()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "majas-test-" + Guid.NewGuid());
+        OpenLevels(dir);
+        Do("click Level1");
+        Assert.Equal("Level 1", Find<Text>("LevelText").text);
+        Do("click 0.0");
+        Assert.StartsWith("Sindiran halus", Find<Text>("Keterangan").text);
+        Assert.Equal(Color.yellow, Find<Image>("0.4").color);
+        Assert.Equal(Color.white, Find<Image>("1.1").color);
+        Type("IRON");
+        Do("click Cek");
+        Assert.Equal(Color.red, Find<Image>("0.4").color);
+        Assert.Equal(Color.yellow, Find<Image>("0.3").color);
+        Assert.Null(GameObject.Find("UIEnd"));
+        Do("click 0.4");
+        Type("I");
+        Do("click 1.1");
+        Type("ETORIS");
+        Do("click 6.2");
+        Type("IMILE");
+        Assert.Equal("S", GameObject.Find("6.1").GetComponentInChildren<Text>().text);
+        Do("click Cek");
+        Assert.NotNull(GameObject.Find("UIEnd"));
+        Do("click Next");
+        Assert.Equal("Level 2", Find<Text>("LevelText").text);
+        OpenLevels(dir);
+        Assert.True(Find<Button>("Level2").interactable);
+    }
 }

@@ -48,6 +48,7 @@ namespace UnityEngine
         static string pending;
         public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         public static string scene;
+        public static int loads;
         public static KeyCode held;
         public static bool quit;
         public static List<string> log = new List<string>();
@@ -100,6 +101,7 @@ namespace UnityEngine
             }
             foreach (GameObject g in roots.ToList()) if (!kept.Contains(g)) g.Kill();
             scene = name;
+            loads++;
             building = true;
             try { build(); } finally { building = false; }
             // Awake and OnEnable once every object of the scene is built and set.

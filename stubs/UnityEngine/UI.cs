@@ -45,7 +45,7 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = "";
-        public override string Show() => "\"" + text + "\"";
+        public override string Show() => text == "" ? null : "\"" + text + "\"";
     }
 
     public class Selectable : Behaviour
