@@ -16,6 +16,7 @@ public static partial class Host
         Engine.scenes["Komik"] = Komik;
         Engine.scenes["PilihLevel"] = PilihLevel;
         Engine.scenes["LevelTemplate"] = LevelTemplate;
+        Engine.scenes["WordScramble"] = WordScramble;
     }
 
     static GameObject Go(string name, GameObject parent = null, bool active = true, string tag = "Untagged")
@@ -261,5 +262,21 @@ public static partial class Host
         for (int i = 1; i <= 12; i++) Btn<TextToAdd>("Huruf" + i, papan, t => t.TambahkanTextKePapan());
         Btn("Cek", null, prepare.CekJawaban);
         Add<Quit>(Go("Quit"), q => q.targetScene = "PilihLevel");
+    }
+
+    static void WordScramble()
+    {
+        DataMajasScramble soal = Add<DataMajasScramble>(Go("DataMajasScramble"), d => d.tipe = "Jenis");
+        GameObject papan = Go("Papan");
+        InputField input = Add<InputField>(papan);
+        GameObject game = Go("WordScramble");
+        WordScramble scramble = Add<WordScramble>(game, w => (w.soal, w.questtext) = (soal, Label("Soal", null, "")));
+        for (int i = 1; i <= 16; i++) Btn<TypeWord>("Huruf" + i, game, t => t.KetikDiPapan()).papan = input;
+        CheckAnswer check = Add<CheckAnswer>(papan, c => c.wd = scramble);
+        Btn("Cek", null, check.CheckJawaban);
+        Btn<TypeWord>("Hapus", null, t => t.BackspaceDiPapan()).papan = input;
+        Btn("Lanjut", null, scramble.GenerateSoal);
+        Add<TimerScramble>(Label("Waktu", null, "60").gameObject);
+        Add<Quit>(Go("Quit"), q => q.targetScene = "PilihanGame");
     }
 }

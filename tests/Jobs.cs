@@ -253,4 +253,33 @@ public class Jobs
         OpenLevels(dir);
         Assert.True(Find<Button>("Level2").interactable);
     }
+
+    [Fact]
+    public void J9_WordScrambleChecksTypedAnswersAndAsksEachQuestionOnce()
+    {
+        Start();
+        Do("click Play", "click Games", "wait 2.5", "click WordScramble");
+        WordScramble game = UnityEngine.Object.FindObjectOfType<WordScramble>();
+        string answer = game.jawaban.ToUpper();
+        Assert.EndsWith("[" + answer.Length + "]", Find<Text>("Soal").text);
+        Do("click Hapus");
+        Assert.Equal("", Find<InputField>("Papan").text);
+        Do("wait 5");
+        Assert.Equal("55", Find<Text>("Waktu").text);
+        foreach (char c in answer)
+            Do("click " + Engine.Active().First(g => g.GetComponent<TypeWord>()?.val == c.ToString()).name);
+        Assert.Equal(answer, Find<InputField>("Papan").text);
+        Do("click Cek");
+        Assert.Equal("Benar", Engine.log.Last());
+        Do("click Hapus", "click Cek");
+        Assert.Equal("Salah", Engine.log.Last());
+        var seen = new System.Collections.Generic.HashSet<string> { answer };
+        int count = UnityEngine.Object.FindObjectOfType<DataMajasScramble>().list_majas.Count;
+        for (int i = 1; i < count; i++)
+        {
+            Do("click Lanjut");
+            Assert.True(seen.Add(game.jawaban.ToUpper()), game.jawaban + " came twice");
+        }
+        Assert.Equal(23, seen.Count);
+    }
 }
