@@ -106,6 +106,7 @@ public class Jobs
     {
         string key = OpenJodohKata(96);
         Assert.StartsWith("Jenis : ", Find<Text>("Question").text);
+        Assert.Equal("game", Find<AudioSource>("BGM Music").clip.name);
         foreach (char c in key.Where(char.IsLetter).Distinct()) Do("click " + c);
         Assert.Equal("right", Find<AudioSource>("SFXManager").clip.name);
         Assert.Equal(key.Replace(" ", ""), Slots());

@@ -11,7 +11,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1;
-        public static float deltaTime, unscaledDeltaTime, time, realtimeSinceStartup;
+        public static float deltaTime, time, realtimeSinceStartup;
         public static int frameCount;
     }
 
@@ -127,7 +127,6 @@ namespace UnityEngine
         public static void Frame(float seconds)
         {
             Time.frameCount++;
-            Time.unscaledDeltaTime = seconds;
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += seconds;

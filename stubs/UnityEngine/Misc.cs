@@ -41,7 +41,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
     }
 
     public static class Random
@@ -126,14 +125,12 @@ namespace UnityEngine
     {
         public bool isDone = true;
         public byte[] bytes = new byte[0];
-        public string error;
 
         public WWW(string url)
         {
             string path = url.StartsWith("jar:file://") ? url.Substring(11).Replace("!/assets/", "/StreamingAssets/")
                 : url.StartsWith("file://") ? url.Substring(7) : url;
             if (System.IO.File.Exists(path)) bytes = System.IO.File.ReadAllBytes(path);
-            else error = "not found: " + url;
         }
     }
 
@@ -160,7 +157,7 @@ namespace UnityEngine
     {
         Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public List<StateMachineBehaviour> behaviours = new List<StateMachineBehaviour>();
-        public float clipLength = 1;
+        const float clipLength = 1;
         float left = -1;
 
         public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
