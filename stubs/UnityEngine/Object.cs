@@ -93,10 +93,9 @@ namespace UnityEngine
 
         internal void Kill()
         {
-            if (activeInHierarchy) foreach (Component c in Tree().SelectMany(g => g.comps).ToList()) c.Sleep();
-            transform.SetParent(null);
-            Engine.roots.Remove(this);
+            foreach (Component c in Tree().SelectMany(g => g.comps).ToList()) c.Sleep();
             foreach (GameObject g in All().ToList()) { g.destroyed = true; g.comps.ForEach(c => c.destroyed = true); }
+            transform.SetParent(null);
         }
 
         internal GameObject Copy()
