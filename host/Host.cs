@@ -46,8 +46,14 @@ public static partial class Host
                 Engine.Frame(FrameTime);
                 break;
             case "key":
-                Engine.held = Enum.Parse<KeyCode>(arg);
-                Engine.Frame(FrameTime);
+                string[] hold = arg.Split(' ');
+                Engine.down = Enum.Parse<KeyCode>(hold[0]);
+                float seconds = hold.Length > 1 ? float.Parse(hold[1], System.Globalization.CultureInfo.InvariantCulture) : FrameTime;
+                for (float t = 0; t < seconds - 0.001f && !Engine.quit; t += FrameTime)
+                {
+                    Engine.held = Enum.Parse<KeyCode>(hold[0]);
+                    Engine.Frame(FrameTime);
+                }
                 break;
             case "wait":
                 for (float t = 0; t < float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture) - 0.001f && !Engine.quit; t += FrameTime)
@@ -65,7 +71,7 @@ public static partial class Host
             case "":
                 break;
             default:
-                Console.WriteLine("commands: click NAME, key KEY, wait SECONDS, collide NAME OTHER");
+                Console.WriteLine("commands: click NAME, key KEY [SECONDS], wait SECONDS, collide NAME OTHER");
                 break;
         }
         // A scene loaded at the end of the last frame is shown after its first frame, once Start has run.

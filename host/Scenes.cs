@@ -136,7 +136,7 @@ public static partial class Host
         GameObject box = Go("CharacterBox", prefabs), slot = Go("wordImage", prefabs);
         Add<Image>(slot);
         GameObject timer = Go("Timer");
-        Image timeBar = Add<Image>(Go("TimeBar", timer));
+        Image timeBar = Add<Image>(Go("TimeBar", timer), i => i.transform.position = new Vector3(240, 0, 0));
         Add<Image>(Go("TimeBlocker", timer));
         GameObject answer = Go("Answer");
         HealthController health = Add<HealthController>(answer, h =>

@@ -11,8 +11,9 @@ public class DataTTS : MonoBehaviour
     }
     public void NextLevel()
     {
-       // Entry ChoosenLevel is the following level, since indices run one lower.
-       Level.LoadNextLevel(my_db.data_level[Level.ChoosenLevel].level);
+       // Entry ChoosenLevel is the following level, since indices run one lower; the last level has none.
+       if (Level.ChoosenLevel < my_db.data_level.Length)
+           Level.LoadNextLevel(my_db.data_level[Level.ChoosenLevel].level);
     }
     
 }

@@ -8,9 +8,8 @@ public class Quit : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKey is true on every frame Escape is held, so this runs repeatedly while it is
-        // pressed.
-        if (Input.GetKey(KeyCode.Escape) &&menu_keluar!=null)
+        // GetKeyDown is true only on the frame Escape goes down, so a held key acts once.
+        if (Input.GetKeyDown(KeyCode.Escape) &&menu_keluar!=null)
         {
             menu_keluar.SetActive(true);
             menu_keluar.GetComponent<Canvas>().enabled = true;
@@ -20,7 +19,7 @@ public class Quit : MonoBehaviour
                 Time.timeScale = 0;
             }
         }
-        else if (Input.GetKey(KeyCode.Escape))
+        else if (Input.GetKeyDown(KeyCode.Escape))
         {
             Time.timeScale = 1;
             SceneManager.LoadScene(targetScene);

@@ -5,7 +5,7 @@ public class QuitKomik : MonoBehaviour
 {
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             // Find skips inactive objects. An open comic is closed first; once it is closed,
             // Escape leaves the scene.

@@ -15,12 +15,12 @@ public class Timer : MonoBehaviour
     /// </summary>
     private float counter = 120.0f;
     private bool isOnce ;
+    private float startX;
    
     // Start is called before the first frame update
     void Start()
     {
-       
-       
+        startX = timeBar.transform.position.x;
     }
 
 
@@ -55,7 +55,7 @@ public class Timer : MonoBehaviour
     private void updateTimer()
     {
         newCount += Time.deltaTime;
-        timeBar.transform.position = new Vector2 (timeBar.transform.position.x * (newCount / counter), timeBar.transform.position.y);
+        timeBar.transform.position = new Vector2 (startX * (newCount / counter), timeBar.transform.position.y);
 
     }
 

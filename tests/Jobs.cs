@@ -69,8 +69,9 @@ public class Jobs
         Assert.Equal("Menu", Engine.scene);
         Do("wait 0.3");
         Assert.Equal("PilihanGame", Engine.scene);
-        Do("key Escape");
+        Do("key Escape 0.2");
         Assert.Equal("Menu", Engine.scene);
+        Assert.Null(GameObject.Find("ExitDialog"));
         Do("key Escape");
         Assert.NotNull(GameObject.Find("ExitDialog"));
         Do("click Tidak");
@@ -105,6 +106,9 @@ public class Jobs
     public void J10_WonRoundScoresAndMovesToTheNextTier()
     {
         string key = OpenJodohKata(96);
+        float start = Time.time - Host.FrameTime;
+        Do("wait 1");
+        Assert.InRange(Find<Image>("TimeBar").transform.position.x, 240 * (Time.time - start) / 120 - 0.1f, 240 * (Time.time - start) / 120 + 0.1f);
         Assert.StartsWith("Jenis : ", Find<Text>("Question").text);
         Assert.Equal("game", Find<AudioSource>("BGM Music").clip.name);
         foreach (char c in key.Where(char.IsLetter).Distinct()) Do("click " + c);
@@ -190,8 +194,9 @@ public class Jobs
         Do("click Play", "click Komik", "wait 0.1");
         Assert.Equal((Color)new Color32(200, 200, 200, 255), Find<Image>("Komik1").color);
         Assert.Equal(Color.white, Find<Image>("Komik2").color);
-        Do("click Komik2", "key Escape");
+        Do("click Komik2", "key Escape 0.2");
         Assert.Null(GameObject.Find("Komik"));
+        Assert.Equal("Komik", Engine.scene);
         Do("key Escape");
         Assert.Equal("Menu", Engine.scene);
     }
@@ -251,6 +256,15 @@ public class Jobs
         Assert.NotNull(GameObject.Find("UIEnd"));
         Do("click Next");
         Assert.Equal("Level 2", Find<Text>("LevelText").text);
+        Do("click 0.0");
+        Type("LITOTES");
+        Do("click 1.1");
+        Type("RONI");
+        Do("click 1.6");
+        Type("INISME");
+        Do("click Cek", "click Next");
+        Assert.Equal("Level 2", Find<Text>("LevelText").text);
+        Assert.DoesNotContain(Engine.log, l => l.Contains("Exception"));
         OpenLevels(dir);
         Assert.True(Find<Button>("Level2").interactable);
     }

@@ -67,6 +67,7 @@ namespace UnityEngine
     public static class Input
     {
         public static bool GetKey(KeyCode key) => Engine.held == key;
+        public static bool GetKeyDown(KeyCode key) => Engine.down == key;
     }
 
     public class Collision2D
