@@ -17,5 +17,6 @@ public class DataMajasScramble : MonoBehaviour
             if(!hsl.kata_kunci.Contains(" "))
                 list_majas.Add(hsl);
         }
+        ds.Close();
     }
 }

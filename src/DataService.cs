@@ -60,4 +60,9 @@ public class DataService
         return _connection.Table<Majas>().Where(x => x.tipe == tipe);
     }
 
+    public void Close()
+    {
+        _connection.Close();
+    }
+
 }

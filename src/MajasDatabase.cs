@@ -12,5 +12,6 @@ public class MajasDatabase : MonoBehaviour
     {
         DataService ds = new DataService("majas.sqlite");
         list_question = new List<Majas>(ds.GetMajas());
+        ds.Close();
     }
 }

@@ -24,6 +24,7 @@ public class Materi : MonoBehaviour
         {
             teks += "\n- " + anak.kata_kunci;
         }
+        ds.Close();
         isi.text = teks;
     }
 }

@@ -48,7 +48,6 @@ public class WordScramble : MonoBehaviour
 
     public void GenerateSoal()
     {
-        GenerateButton();
         int order;
         // When all questions have been used, a new shuffled round starts, so repeats come only
         // after the whole list.
@@ -62,6 +61,7 @@ public class WordScramble : MonoBehaviour
             order = random_order.Pop();
         }
         jawaban = soal.list_majas[order].kata_kunci;
+        GenerateButton();
           
         // An answer of "hiperbola" appends "[9]" to the definition.
         questtext.text = soal.list_majas[order].pengertian + "[" + jawaban.Length + "]";
