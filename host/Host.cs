@@ -47,17 +47,12 @@ public static partial class Host
                 break;
             case "key":
                 string[] hold = arg.Split(' ');
-                Engine.down = Enum.Parse<KeyCode>(hold[0]);
-                float seconds = hold.Length > 1 ? float.Parse(hold[1], System.Globalization.CultureInfo.InvariantCulture) : FrameTime;
-                for (float t = 0; t < seconds - 0.001f && !Engine.quit; t += FrameTime)
-                {
-                    Engine.held = Enum.Parse<KeyCode>(hold[0]);
-                    Engine.Frame(FrameTime);
-                }
+                KeyCode key = Enum.Parse<KeyCode>(hold[0]);
+                Engine.down = key;
+                Run(hold.Length > 1 ? Seconds(hold[1]) : FrameTime, key);
                 break;
             case "wait":
-                for (float t = 0; t < float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture) - 0.001f && !Engine.quit; t += FrameTime)
-                    Engine.Frame(FrameTime);
+                Run(Seconds(arg), KeyCode.None);
                 break;
             case "collide":
                 string[] pair = arg.Split(' ');
@@ -76,6 +71,18 @@ public static partial class Host
         }
         // A scene loaded at the end of the last frame is shown after its first frame, once Start has run.
         if (Engine.loads != loads) Engine.Frame(FrameTime);
+    }
+
+    static float Seconds(string arg) => float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture);
+
+    // Runs frames for the given seconds, with key held through each of them.
+    static void Run(float seconds, KeyCode key)
+    {
+        for (float t = 0; t < seconds - 0.001f && !Engine.quit; t += FrameTime)
+        {
+            Engine.held = key;
+            Engine.Frame(FrameTime);
+        }
     }
 
     // Prints the scene when it changes, then each active object that appeared or changed, and each that went.

@@ -108,7 +108,7 @@ public class Jobs
         string key = OpenJodohKata(96);
         float start = Time.time - Host.FrameTime;
         Do("wait 1");
-        Assert.InRange(Find<Image>("TimeBar").transform.position.x, 240 * (Time.time - start) / 120 - 0.1f, 240 * (Time.time - start) / 120 + 0.1f);
+        Assert.Equal(240 * (Time.time - start) / 120, Find<Image>("TimeBar").transform.position.x, 0.1f);
         Assert.StartsWith("Jenis : ", Find<Text>("Question").text);
         Assert.Equal("game", Find<AudioSource>("BGM Music").clip.name);
         foreach (char c in key.Where(char.IsLetter).Distinct()) Do("click " + c);
