@@ -55,13 +55,13 @@ public class GeneratorAnswer : MonoBehaviour
         }
         
     }
-    void updateAnswer(string cahr)
+    void updateAnswer(string huruf)
     {
         // Each matching position adds one to benar, so a letter that appears twice counts twice.
         foreach(int x in temporari)
         {
             GameObject copyimg = GameObject.Find("ans_" + x);
-            copyimg.GetComponent<Image>().sprite = GetSpriteByName(cahr.ToUpper());
+            copyimg.GetComponent<Image>().sprite = GetSpriteByName(huruf.ToUpper());
             benar++;
         }
         
@@ -98,12 +98,12 @@ public class GeneratorAnswer : MonoBehaviour
     /// Collects every position of the guessed letter. No match costs a life and plays sound 1; a
     /// match plays sound 0 and fills the slots.
     /// </summary>
-    public void checking(string cahr)
+    public void checking(string huruf)
     {
         
         for (int i = 0; i < tulisan.Length; i++)
         {
-            if (tulisan[i].ToString() == cahr)
+            if (tulisan[i].ToString() == huruf)
             {
                 temporari.Add(i);
             }
@@ -119,7 +119,7 @@ public class GeneratorAnswer : MonoBehaviour
         else
         {
             GameObject.Find("SFXManager").GetComponent<SoundEffectPlayer>().playMusic(0);
-            updateAnswer(cahr);
+            updateAnswer(huruf);
             // Cleared after each guess so positions do not carry over to the next one.
             temporari.Clear();
         }

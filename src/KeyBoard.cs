@@ -19,15 +19,15 @@ public class KeyBoard : MonoBehaviour
     /// Buttons must be named with the upper-case letter, and their disabled sprite is that name
     /// plus "_dis".
     /// </summary>
-    public void sendWord(string cahr)
+    public void sendWord(string huruf)
     {
-        button = GameObject.Find(cahr.ToString().ToUpper());
+        button = GameObject.Find(huruf.ToUpper());
 
-        // cahr is passed unchanged, so buttons must send lower-case letters to match the
+        // huruf is passed unchanged, so buttons must send lower-case letters to match the
         // lowercased answer.
-        checker.checking(cahr);
+        checker.checking(huruf);
 
-        button.GetComponent<Image>().sprite = GetSpriteByName(cahr.ToUpper()+"_dis");
+        button.GetComponent<Image>().sprite = GetSpriteByName(huruf.ToUpper()+"_dis");
 
         // Disabling the key stops the same letter from being guessed twice.
         button.GetComponent<Button>().interactable = false;
