@@ -27,11 +27,8 @@ public class DataService
             Debug.Log ("Database written"); 
         }
 
-        var dbUri = dbPath;
-
-
         // With Create, a missing file gives an empty database instead of an error.
-        _connection = new SQLiteConnection(dbUri, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create);
+        _connection = new SQLiteConnection(dbPath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create);
 
     }
 

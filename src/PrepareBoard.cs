@@ -24,7 +24,7 @@ public class Tile
             return false;
         }
         Tile p = obj as Tile;
-        if ((object)p == null)
+        if (p == null)
         {
             return false;
         }
@@ -37,7 +37,7 @@ public class Tile
     }
     public bool Equals(Tile t)
     {
-        if ((object)t == null)
+        if (t == null)
         {
             return false;
         }

@@ -146,19 +146,18 @@ public class WordScramble : MonoBehaviour
     /// </summary>
     public int[] Shuffle(int[] num)
     {
-        int[] chars = num;
         System.Random random = new System.Random();
 
-        int n = chars.Length;
+        int n = num.Length;
         while (n > 1)
         {
             n--;
             int k = random.Next(n + 1);
-            int value = chars[k];
-            chars[k] = chars[n];
-            chars[n] = value;
+            int value = num[k];
+            num[k] = num[n];
+            num[n] = value;
         }
-        return chars;
+        return num;
     }
 
     /// <summary>
