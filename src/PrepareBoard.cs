@@ -70,9 +70,9 @@ public class PrepareBoard : MonoBehaviour
             // Walks the word cell by cell; horizontal words advance y, vertical ones advance x.
             while(xbaru <= item.x_akhir && ybaru <= item.y_akhir)
             {
-                GameObject GetGameObject = GameObject.Find(xbaru + "." + ybaru);
-                Button btn = GetGameObject.GetComponent<Button>();
-                TTSButton forTTS = GetGameObject.GetComponent<TTSButton>();
+                GameObject cell = GameObject.Find(xbaru + "." + ybaru);
+                Button btn = cell.GetComponent<Button>();
+                TTSButton forTTS = cell.GetComponent<TTSButton>();
                 btn.interactable = true;
 
                 btn.onClick.AddListener(() => {
