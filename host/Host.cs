@@ -47,12 +47,11 @@ public static partial class Host
                 break;
             case "key":
                 string[] hold = arg.Split(' ');
-                KeyCode key = Enum.Parse<KeyCode>(hold[0]);
-                Engine.down = key;
-                Run(hold.Length > 1 ? Seconds(hold[1]) : FrameTime, key);
+                Engine.down = Enum.Parse<KeyCode>(hold[0]);
+                Run(hold.Length > 1 ? Seconds(hold[1]) : FrameTime);
                 break;
             case "wait":
-                Run(Seconds(arg), KeyCode.None);
+                Run(Seconds(arg));
                 break;
             case "collide":
                 string[] pair = arg.Split(' ');
@@ -75,14 +74,11 @@ public static partial class Host
 
     static float Seconds(string arg) => float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture);
 
-    // Runs frames for the given seconds, with key held through each of them.
-    static void Run(float seconds, KeyCode key)
+    // Runs frames for the given seconds.
+    static void Run(float seconds)
     {
         for (float t = 0; t < seconds - 0.001f && !Engine.quit; t += FrameTime)
-        {
-            Engine.held = key;
             Engine.Frame(FrameTime);
-        }
     }
 
     // Prints the scene when it changes, then each active object that appeared or changed, and each that went.

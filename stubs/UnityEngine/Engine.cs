@@ -35,7 +35,7 @@ namespace UnityEngine
         public bool isDone;
     }
 
-    // What the host drives: the scenes it builds, the frames it runs, the key it holds (and the frame it goes down) and the log.
+    // What the host drives: the scenes it builds, the frames it runs, the key that goes down this frame and the log.
     public static class Engine
     {
         class Routine { public MonoBehaviour owner; public IEnumerator body; public int frame; public float until; public bool realtime; }
@@ -49,7 +49,7 @@ namespace UnityEngine
         public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         public static string scene;
         public static int loads;
-        public static KeyCode held, down;
+        public static KeyCode down;
         public static bool quit;
         public static List<string> log = new List<string>();
 
@@ -146,7 +146,7 @@ namespace UnityEngine
                 if (op.progress < 0.9f) op.progress = 0.9f;
                 else if (op.allowSceneActivation) { loading.Remove(op); op.isDone = true; pending = op.scene; }
             }
-            held = down = KeyCode.None;
+            down = KeyCode.None;
             if (pending != null) { string next = pending; pending = null; Load(next); }
         }
     }

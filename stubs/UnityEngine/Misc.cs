@@ -66,7 +66,6 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKey(KeyCode key) => Engine.held == key;
         public static bool GetKeyDown(KeyCode key) => Engine.down == key;
     }
 
